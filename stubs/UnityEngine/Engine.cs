@@ -45,10 +45,7 @@ namespace UnityEngine
         {
             if (target.activeInHierarchy)
             {
-                foreach (var b in target.components.OfType<MonoBehaviour>())
-                {
-                    b.Send("OnMouseDown");
-                }
+                target.Send("OnMouseDown");
             }
         }
 
@@ -113,10 +110,15 @@ namespace UnityEngine
             activeSelf = value;
             if (was && !activeInHierarchy)
             {
-                foreach (var b in components.OfType<MonoBehaviour>())
-                {
-                    b.Send("OnDisable");
-                }
+                Send("OnDisable");
+            }
+        }
+
+        internal void Send(string message)
+        {
+            foreach (var b in components.OfType<MonoBehaviour>())
+            {
+                b.Send(message);
             }
         }
     }
