@@ -34,6 +34,7 @@ public class TriggerDeath : MonoBehaviour
     }
     public void LoadRek()
     {
+        ad?.Destroy();
         ad = new InterstitialAd(LoseRek);
         AdRequest request = new AdRequest.Builder().Build();
         ad.LoadAd(request);

@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads plug-in: no ad network. A load completes on the next frame
-// through the engine stand-in's timers, and a shown ad is logged.
+// through the engine stand-in's timers, a shown ad is logged, and a destroyed ad drops its handlers.
 using System;
 using UnityEngine;
 
@@ -31,5 +31,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) => Engine.After(0.02f, () => OnAdLoaded?.Invoke(this, EventArgs.Empty));
 
         public void Show() => Debug.Log("Ad " + adUnitId + " shown");
+
+        public void Destroy() => OnAdLoaded = null;
     }
 }
