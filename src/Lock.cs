@@ -44,6 +44,6 @@ public class Lock : MonoBehaviour
     }
     void GetAch(string id)
     {
-        Social.ReportProgress(id, 100d, succecc =>  { if (succecc) { print("Подучено достижение:" + id); } });
+        Social.ReportProgress(id, 100d, success =>  { if (success) { print("Подучено достижение:" + id); } });
     }
 }

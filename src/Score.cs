@@ -75,6 +75,6 @@ public class Score : MonoBehaviour
     /// </summary>
     void GetAch(string id)
         {
-        Social.ReportProgress(id, 100f, succecc => { if (succecc) {print("Подучено достижение:" + id); } });
+        Social.ReportProgress(id, 100f, success => { if (success) {print("Подучено достижение:" + id); } });
         }
 }
