@@ -69,7 +69,6 @@ public class Score : MonoBehaviour
             });
         }
     }
-    private static System.Action<bool> ox;
     /// <summary>
     /// Progress of 100 marks the achievement as completed.
     /// </summary>
