@@ -27,7 +27,7 @@ public class Road : MonoBehaviour
     {
         // Start reads this count, so spawning pauses while the parent holds more than 30 children.
         // The value can be one frame old.
-        i = parent.transform.childCount;
+        i = parent.childCount;
     }
 
     public void Start()
