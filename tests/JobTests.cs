@@ -113,6 +113,7 @@ public class JobTests
         PlayerPrefs.SetInt("AllMoney", 120);
         PlayerPrefs.SetInt("NeGMoney", 0);
         PlayerPrefs.SetString("Lock1", "");
+        PlayerPrefs.SetString("Lock2", "");
         Engine.Run(0.02f);
         Assert.Equal("120", scene.Money.text);
         scene.Lock1.OnMouseDown();
