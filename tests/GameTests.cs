@@ -5,12 +5,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
     readonly Scene scene = new Scene();
     readonly StringWriter log = new StringWriter();
 
-    public JobTests() => Console.SetOut(log);
+    public GameTests() => Console.SetOut(log);
 
     [Fact]
     public void RoadBuildsItselfAndPausesOver30Blocks()
